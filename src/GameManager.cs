@@ -388,9 +388,7 @@ public class GameManager : MonoBehaviour
 		}	
 		
 		GameTime = 0;
-		// The multiplier resets to 0 here, unlike 1 in Start, so scoring gives 0 points until a
-		// last-in-line enemy raises it.
-		scoreMult = 0;
+		scoreMult = 1;
 		score = 0;
 		currDiff = 3;
 		

@@ -47,5 +47,9 @@ public class ParticleLayer : MonoBehaviour
 	
 	public void layerPos(string _layerName, int _orderInLayer)
 	{
+		layerName = _layerName;
+		orderInLayer = _orderInLayer;
+		particleSystem.renderer.sortingLayerName = layerName;
+		particleSystem.renderer.sortingOrder = orderInLayer;
 	}	
 }
