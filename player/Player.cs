@@ -18,6 +18,7 @@ public class Player
 
 	public readonly Scenes scene;
 	HashSet<GameObject> effectsShown = new HashSet<GameObject>();
+	Dictionary<AudioSource, int> shotsShown = new Dictionary<AudioSource, int>();
 
 	/// <summary>
 	/// Options: test, debug, area N.
@@ -25,8 +26,8 @@ public class Player
 	public Player(string[] args)
 	{
 		int area = Array.IndexOf(args, "area");
-		scene = Array.IndexOf(args, "test") >= 0 ? Scenes.Test()
-			: Scenes.Main(Array.IndexOf(args, "debug") >= 0, area >= 0 ? int.Parse(args[area + 1]) : -1);
+		scene = Array.IndexOf(args, "test") >= 0 ? Scenes.BuildTest()
+			: Scenes.BuildMain(Array.IndexOf(args, "debug") >= 0, area >= 0 ? int.Parse(args[area + 1]) : -1);
 		Run(After);
 	}
 
@@ -205,11 +206,11 @@ public class Player
 			{
 				audio.AppendFormat(CultureInfo.InvariantCulture, " {0} {1:0.00}", o.name, source.volume);
 			}
-			foreach(KeyValuePair<AudioClip, float> shot in source?.played ?? new List<KeyValuePair<AudioClip, float>>())
+			for(int i = source == null ? 0 : shotsShown.GetValueOrDefault(source); source != null && i < source.played.Count; i++)
 			{
-				shots.AppendFormat(CultureInfo.InvariantCulture, " {0} {1:0.00}", shot.Key.name, shot.Value);
+				shots.AppendFormat(CultureInfo.InvariantCulture, " {0} {1:0.00}", source.played[i].Key.name, source.played[i].Value);
+				shotsShown[source] = i + 1;
 			}
-			source?.played.Clear();
 		}
 		if(scene.steph != null)
 		{

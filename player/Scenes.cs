@@ -13,7 +13,7 @@ public class Scenes
 	/// <summary>
 	/// The main scene; debugMode and area are the inspector's switches (area &lt; 0 leaves it off).
 	/// </summary>
-	public static Scenes Main(bool debugMode, int area)
+	public static Scenes BuildMain(bool debugMode, int area)
 	{
 		Engine.Clear();
 		Scenes scene = new Scenes();
@@ -163,7 +163,7 @@ public class Scenes
 	/// <summary>
 	/// The test scene: the particle and drum testers.
 	/// </summary>
-	public static Scenes Test()
+	public static Scenes BuildTest()
 	{
 		Engine.Clear();
 		GameObject testers = new GameObject("Testers");

@@ -12,7 +12,7 @@ namespace UnityEngine
 		public bool isPlaying;
 
 		/// <summary>
-		/// The one-shots played, with their volumes, until the reader clears the list.
+		/// Every one-shot played, with its volume.
 		/// </summary>
 		public List<KeyValuePair<AudioClip, float>> played = new List<KeyValuePair<AudioClip, float>>();
 
