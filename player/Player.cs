@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using UnityEngine;
@@ -202,15 +203,19 @@ public class Player
 				effects.Append(" " + o.name + Place(o));
 			}
 			AudioSource source = o.GetComponent<AudioSource>();
-			if(source != null && source.isPlaying)
+			if(source == null)
+			{
+				continue;
+			}
+			if(source.isPlaying)
 			{
 				audio.AppendFormat(CultureInfo.InvariantCulture, " {0} {1:0.00}", o.name, source.volume);
 			}
-			for(int i = source == null ? 0 : shotsShown.GetValueOrDefault(source); source != null && i < source.played.Count; i++)
+			foreach(KeyValuePair<AudioClip, float> shot in source.played.Skip(shotsShown.GetValueOrDefault(source)))
 			{
-				shots.AppendFormat(CultureInfo.InvariantCulture, " {0} {1:0.00}", source.played[i].Key.name, source.played[i].Value);
-				shotsShown[source] = i + 1;
+				shots.AppendFormat(CultureInfo.InvariantCulture, " {0} {1:0.00}", shot.Key.name, shot.Value);
 			}
+			shotsShown[source] = source.played.Count;
 		}
 		if(scene.steph != null)
 		{
