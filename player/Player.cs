@@ -60,7 +60,7 @@ public class Player
 	{
 		string[] word = line.Trim().Split(' ', 2);
 		string arg = word.Length > 1 ? word[1] : "";
-		GameObject target = GameObject.Find(arg);
+		GameObject target;
 		switch(word[0])
 		{
 		case "wait":
@@ -69,6 +69,7 @@ public class Player
 		case "show":
 			break;
 		case "click":
+			target = GameObject.Find(arg);
 			if(target == null)
 			{
 				return Answer("no " + arg + " on screen");
