@@ -498,7 +498,7 @@ public class BackgroundManager : MonoBehaviour
 				for(int i = 0; i < 1; i++)
 				{
 					//Get a parallax background instead!
-					newArea = 0;
+					newArea = Random.Range(0, Areas.Length);
 					
 					if(!Areas[newArea].Parallax)
 					{
@@ -595,7 +595,6 @@ public class BackgroundManager : MonoBehaviour
 				// The swap happens on the next frame's swapArea branch, after the incoming layers
 				// have been updated once more.
 				swapArea = true;
-				transitioning = false;
 			}
 		}
 		

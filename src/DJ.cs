@@ -38,7 +38,7 @@ public class DJ : MonoBehaviour
 	private int clipLength = 63;
 	
 	
-	//1 = Play Hades, 2 = Play Grass, 3 = End Tracks
+	//1 = Play Grass, 2 = Play Hades, 3 = End Tracks
 	public static int currTrack = 3; //On spawn, configured to be 3 for menu
 	private int prevTrack = 3;//On spawn, configured to be 3 for menu
 		
@@ -121,7 +121,7 @@ public class DJ : MonoBehaviour
 		case 0: //Do nothing!			
 				break;
 		
-		case 1: //Hades
+		case 1: //Grass
 				// A new coroutine starts on every frame a track is requested, so crossfade steps
 				// from several coroutines add up.
 				StartCoroutine(Delay(true));
@@ -131,7 +131,7 @@ public class DJ : MonoBehaviour
 				clipLength = -1;
 			break;
 			
-		case 2: //Grass
+		case 2: //Hades
 				StartCoroutine(Delay(false));				
 				menuOnOff = 0;
 				isPlaying = true;

@@ -333,6 +333,13 @@ public class GameManager : MonoBehaviour
 			}
 		}
 				
+		//The last row that holds enemies ends the pattern, as some patterns close on empty rows
+		int lastRow = patterns[pattSel].Length-1;
+		while(patterns[pattSel][lastRow].Length == 0)
+		{
+			lastRow--;
+		}
+		
 		// Row 0 holds the time window, so enemy rows start at 1 and are placed 3 units apart from
 		// x 13.
 		for(int row=1; row < patterns[pattSel].Length; row++)
@@ -351,7 +358,7 @@ public class GameManager : MonoBehaviour
 				Enemy THEenemy = G1.GetComponent("Enemy") as Enemy;
 								
 				//Setup the prefab
-				if(row == (patterns[pattSel].Length-1) && column == (patterns[pattSel][row].Length-1))
+				if(row == lastRow && column == (patterns[pattSel][row].Length-1))
 				{
 					THEenemy.Setup(randomisedEnemy[patterns[pattSel][row][column]], true);	
 				}
@@ -430,7 +437,7 @@ public class GameManager : MonoBehaviour
 			new int[][]
 			{
 				//Pattern Settings - start time [0], finish time [1] 
-				new int[] { 10, 1000 },
+				new int[] { 10, int.MaxValue },
 				//First "row"
 				new int[] { 1 },
 				//Second "Row"
@@ -532,7 +539,7 @@ public class GameManager : MonoBehaviour
 			new int[][]
 			{
 				//Pattern Settings - start time [0], finish time [1] 
-				new int[] { 60, 1000 },
+				new int[] { 60, int.MaxValue },
 				//First "row"
 				new int[1],
 				//Second "Row"
@@ -547,7 +554,7 @@ public class GameManager : MonoBehaviour
 			new int[][]
 			{
 				//Pattern Settings - start time [0], finish time [1] 
-				new int[] { 100, 1000 },
+				new int[] { 100, int.MaxValue },
 				//First "row"
 				new int[] { 1,2 },
 				//Second "Row"
@@ -562,7 +569,7 @@ public class GameManager : MonoBehaviour
 			new int[][]
 			{
 				//Pattern Settings - start time [0], finish time [1] 
-				new int[] { 120, 1000 },
+				new int[] { 120, int.MaxValue },
 				//First "row"
 				new int[] { 1, 2, 3 },
 				//Second "Row"

@@ -90,11 +90,11 @@ public class GameState : MonoBehaviour
 		// hides each one only after its delay has passed.
 		switch(gameState)
 		{
-			//MAIN MENU
+			//PLAYING
 		case 0:
 			NGUITools.SetActive(guiState[0], true);
 
-			// The group in slot 1 lingers for about four seconds on the main menu before it is
+			// The main menu group in slot 1 lingers for about four seconds into play before it is
 			// hidden. The other groups go after about one frame past zero seconds.
 			r[1].me(4);
 			r[2].me(0);
@@ -141,7 +141,7 @@ public class GameState : MonoBehaviour
 			}
 			break;
 
-			//HELP SCREEN
+			//MAIN MENU
 		case 2:
 			NGUITools.SetActive(guiState[1], true);
 
@@ -205,7 +205,7 @@ public class GameState : MonoBehaviour
 		case 5:
 			break;
 
-			//CREDITS
+			//HELP SCREEN
 		case 6:
 			NGUITools.SetActive(guiState[4], true);
 
@@ -213,7 +213,7 @@ public class GameState : MonoBehaviour
 			r[2].me(0);
 			break;
 
-			//BTN CONTROLS
+			//CREDITS
 		case 7:
 			NGUITools.SetActive(guiState[5], true);
 

@@ -50,15 +50,16 @@ public class InputsKeyboard : MonoBehaviour
 				key4 = true;
 				GameManager.input[3] = true;
 			}
-			else if (Input.GetKeyDown("p")) 
-			{
-				// This block only runs while playing, so the check here always leads to pause.
-				if (GameState.gameState == C.state_playing)
-					GameState.gameState = C.state_paused;
-				else if (GameState.gameState == C.state_paused)
-					GameState.gameState = C.state_playing;
-			}
 			
+		}
+
+		// The pause key pauses play and resumes it; in the settings opened from the main menu it does nothing.
+		if (Input.GetKeyDown("p")) 
+		{
+			if (GameState.gameState == C.state_playing)
+				GameState.gameState = C.state_paused;
+			else if (GameState.gameState == C.state_paused && !GameState.fromMain)
+				GameState.gameState = C.state_playing;
 		}
 
 		//needed for testing on one device

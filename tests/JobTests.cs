@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -167,6 +168,9 @@ public class JobTests
 		float x = head.transform.position.x;
 		p.Do("wait 1");
 		Assert.Equal(x, head.transform.position.x);
+		p.Do("press p");
+		Assert.Equal(C.state_playing, GameState.gameState);
+		p.Do("press p");
 		p.Do("click Button_Pause_Quit");
 		Assert.Equal(C.state_mainMenu, GameState.gameState);
 		Assert.Empty(GameManager.quEnemies);
@@ -183,6 +187,8 @@ public class JobTests
 		}
 		Player p = Game.Load(keepPrefs: true);
 		p.Do("click Button_Settings");
+		p.Do("press p");
+		Assert.Equal(C.state_paused, GameState.gameState);
 		p.Do("slide MusicSlider 0.5");
 		Assert.Equal(0.5f, Game.Get<AudioSource>("Menu").volume);
 		p.Do("slide SoundSlider 0.25");
@@ -227,6 +233,19 @@ public class JobTests
 		Assert.NotEqual(2, background.currArea);
 		Assert.Contains("Incoming trans is True", Game.log.ToString());
 		Assert.True(Game.Get<AudioSource>("Hades").volume > 0.5f);
+		// Each wrap of the foreground moves the background cycle on: a static area gives way to
+		// any of the parallax areas 0 to 2.
+		HashSet<int> parallax = new HashSet<int>();
+		for(int i = 0; i < 600; i++)
+		{
+			Game.Find("Piece0").transform.position = new Vector3(-61, 0, 0);
+			Engine.Frame();
+			if(background.currArea < 3)
+			{
+				parallax.Add(background.currArea);
+			}
+		}
+		Assert.True(parallax.Count > 1);
 	}
 
 	[Fact]

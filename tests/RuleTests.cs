@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
@@ -94,6 +95,11 @@ public class RuleTests
 			Engine.Frame();
 			Assert.Contains(GameManager.quEnemies.Count, new[] { 4, 6, 8 });
 		}
+		// The late patterns stay open past 1000 seconds.
+		GameManager.resetGame();
+		GameManager.GameTime = 1001;
+		Assert.True(Task.Run(Engine.Frame).Wait(5000));
+		Assert.NotEmpty(GameManager.quEnemies);
 	}
 
 	[Fact]
