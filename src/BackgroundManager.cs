@@ -54,7 +54,7 @@ public class BackgroundManager : MonoBehaviour
 	private	bool				ThirdTimeTrigger;
 	public static int 			currRegion;
 	private int					regionCounter;
-	private TransSwitch			tempVar;
+	private TransSwitch			transSwitcher;
 	private	bool				childInFront;
 	
 	//Debug
@@ -512,10 +512,10 @@ public class BackgroundManager : MonoBehaviour
 				if(Areas[currArea].Transitions[1] >= 0)
 				{
 					//Prime the current layer's background for the transition
-					tempVar = UsablePieces2[Areas[currArea].Layers[0].sprite].gameObject.GetComponent<TransSwitch>();				
-						if(tempVar != null)
+					transSwitcher = UsablePieces2[Areas[currArea].Layers[0].sprite].gameObject.GetComponent<TransSwitch>();				
+						if(transSwitcher != null)
 						{	
-							tempVar.transSwitch(false, true);
+							transSwitcher.transSwitch(false, true);
 						}
 						else
 						{
@@ -549,12 +549,12 @@ public class BackgroundManager : MonoBehaviour
 				if(Areas[newArea].Transitions[0] >= 0)
 				{
 					//Retract a mountain/wall
-					tempVar = UsablePieces[Areas[newArea].Layers[0].sprite].gameObject.GetComponent<TransSwitch>();
+					transSwitcher = UsablePieces[Areas[newArea].Layers[0].sprite].gameObject.GetComponent<TransSwitch>();
 					
-						if(tempVar != null)
+						if(transSwitcher != null)
 						{
 							//Reset the background if the outgoing needs to get reset
-							tempVar.transSwitch(true, false);						
+							transSwitcher.transSwitch(true, false);						
 						}
 				}					
 			}				
@@ -566,17 +566,17 @@ public class BackgroundManager : MonoBehaviour
 		else if(backgroundTimer == 1)
 		{
 			//Make sure BG layer has been retracted - incoming background
-			tempVar = UsablePieces[Areas[newArea].Layers[0].sprite].gameObject.GetComponent<TransSwitch>();
-			if(tempVar != null)
+			transSwitcher = UsablePieces[Areas[newArea].Layers[0].sprite].gameObject.GetComponent<TransSwitch>();
+			if(transSwitcher != null)
 			{
-				tempVar.transSwitch(false, false);						
+				transSwitcher.transSwitch(false, false);						
 			}
 			
 			//Outgoing background
-			tempVar = UsablePieces[Areas[currArea].Layers[0].sprite].gameObject.GetComponent<TransSwitch>();
-			if(tempVar != null)
+			transSwitcher = UsablePieces[Areas[currArea].Layers[0].sprite].gameObject.GetComponent<TransSwitch>();
+			if(transSwitcher != null)
 			{
-				tempVar.transSwitch(false, false);						
+				transSwitcher.transSwitch(false, false);						
 			}			
 		}
 		
