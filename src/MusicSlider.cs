@@ -10,14 +10,14 @@ public class MusicSlider : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		UISlider slider = GetComponent<UISlider>();
+		slider = GetComponent<UISlider>();
 		// With no key saved, GetFloat returns 0.
 		slider.value = PlayerPrefs.GetFloat("MusicSlider");
 		
-		EventDelegate.Add(slider.onChange, myFunc);
+		EventDelegate.Add(slider.onChange, onSliderChange);
 	}
 	
-	void myFunc()
+	void onSliderChange()
 	{
 
 		// UIProgressBar.current is the slider that raised the change event.

@@ -10,13 +10,13 @@ public class SoundSlider : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		UISlider slider = GetComponent<UISlider>();
+		slider = GetComponent<UISlider>();
 		slider.value = PlayerPrefs.GetFloat("SoundSlider");
 		
-		EventDelegate.Add(slider.onChange, myFunc);
+		EventDelegate.Add(slider.onChange, onSliderChange);
 	}
 	
-	void myFunc()
+	void onSliderChange()
 	{
 		
 		// The change event sets the value used for one-shot button sounds.
