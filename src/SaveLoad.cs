@@ -60,11 +60,11 @@ public class SaveLoad : MonoBehaviour
 			score.RemoveAt(0);
 		}
 
-		score.Add(new HighscoreHolder{playerName = "Minotro", 		 playerScore = 1000});
-		score.Add(new HighscoreHolder{playerName = "Morgan", 	 playerScore = 500});
-		score.Add(new HighscoreHolder{playerName = "Casey", 	 playerScore = 250});
-		score.Add(new HighscoreHolder{playerName = "Robin", 	 playerScore = 100});
-		score.Add(new HighscoreHolder{playerName = "Homeless Guy", playerScore = 50});
+		score.Add(new HighscoreHolder{playerName = defaultName[0], playerScore = defaultScore[0]});
+		score.Add(new HighscoreHolder{playerName = defaultName[1], playerScore = defaultScore[1]});
+		score.Add(new HighscoreHolder{playerName = defaultName[2], playerScore = defaultScore[2]});
+		score.Add(new HighscoreHolder{playerName = defaultName[3], playerScore = defaultScore[3]});
+		score.Add(new HighscoreHolder{playerName = defaultName[4], playerScore = defaultScore[4]});
 
 		for(int i = 0; i < 5; i++)
 		{
