@@ -33,7 +33,7 @@ public class DJ : MonoBehaviour
 	private float volumeCurve = 0.002f;
 	
 	/// <summary>
-	/// Set to 63 or -1 but never read in the shown code.
+	/// Set to 63 or -1 but never read.
 	/// </summary>
 	private int clipLength = 63;
 	
