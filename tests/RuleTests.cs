@@ -4,8 +4,8 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The rules that the jobs rest on: the highscore table, the GUI timers and states, spawning,
-/// difficulty, input and the stored volumes.
+/// The rules that the game's features rest on: the highscore table, the GUI timers and states,
+/// spawning, difficulty, input and the stored volumes.
 /// </summary>
 public class RuleTests
 {

@@ -5,9 +5,9 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// One short test a job, driven as the player drives the scene.
+/// One short test for each thing the game does, driven as the player drives the scene.
 /// </summary>
-public class JobTests
+public class FeatureTests
 {
 	[Fact]
 	public void StartsOnTheMainMenuWithMusicBackgroundAndDefaultHighscores()
