@@ -352,10 +352,10 @@ public class GameManager : MonoBehaviour
 			for(int column=0; column < patterns[pattSel][row].Length; column++)
 			{			
 				//Make a prefab
-				GameObject G1 = Instantiate(EnemyGO, enemySpawnPos, transform.rotation) as GameObject;
+				GameObject newEnemy = Instantiate(EnemyGO, enemySpawnPos, transform.rotation) as GameObject;
 				
 				//Get the instance
-				Enemy THEenemy = G1.GetComponent("Enemy") as Enemy;
+				Enemy THEenemy = newEnemy.GetComponent("Enemy") as Enemy;
 								
 				//Setup the prefab
 				if(row == lastRow && column == (patterns[pattSel][row].Length-1))
@@ -368,7 +368,7 @@ public class GameManager : MonoBehaviour
 				}							
 				
 				//Put it in a queue so then we can use it as a reference for matching the sprite type when arrow key input is registered
-				quEnemies.Enqueue(G1);
+				quEnemies.Enqueue(newEnemy);
 				
 				//Go down in the y index by one, as column is going down
 				enemySpawnPos = new Vector3(enemySpawnPos.x, enemySpawnPos.y-1, enemySpawnPos.z);
